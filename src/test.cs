@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class test : MonoBehaviour
+{
+   
+
+    public void Update()
+    {
+
+        print("renderer " + renderer.isVisible);
+
+        // Moves one unit along z every frame, so speed follows frame rate.
+        float i = transform.position.z + 1;
+        Vector3 newPosition = this.transform.position;
+        newPosition.z = i;
+        this.transform.position = newPosition;
+    }
+
+  
+}
