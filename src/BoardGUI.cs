@@ -47,7 +47,7 @@ public class BoardGUI : MonoBehaviour
 		if(MainGUI.BoardBoolean==true)
 		{
 			// Scales GUI drawing so the fixed 800x1280 layout below fits the real screen.
-			SettingsGUI.AutoResize(800,1280);
+			GuiX.AutoResize(800,1280);
 			GUI.DrawTexture(new Rect(0,0,Swidth,Sheight), MainGUI.bg);
 			
 				GUI.BeginGroup(new Rect(0,0,Swidth,Sheight));

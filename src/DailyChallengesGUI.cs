@@ -42,7 +42,7 @@ public class DailyChallengesGUI : MonoBehaviour
 		if(MainGUI.DCBoolean==true)
 		{
 			// Swidth and Sheight are zero until Start runs, which happens before the first OnGUI.
-			SettingsGUI.AutoResize(Swidth,Sheight);
+			GuiX.AutoResize(Swidth,Sheight);
 			GUI.DrawTexture(new Rect(0,0,Swidth,Sheight), MainGUI.bg);
 			
 			GUI.BeginGroup(new Rect(0,0,Swidth,Sheight));

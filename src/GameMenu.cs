@@ -83,7 +83,7 @@ public class GameMenu : MonoBehaviour
 		
 		if(MainGUI.GMBoolean)
 		{	
-			SettingsGUI.AutoResize(800,1280);
+			GuiX.AutoResize(800,1280);
 			// Lerp with deltaTime*5 eases toward the target about 5x per second and never lands
 			// exactly on it.
 			if(ler==true)

@@ -201,7 +201,7 @@ public class MainGUI : MonoBehaviour
          {
              // Scales GUI drawing so the fixed 800x1280 coordinates used below fit the real
              // screen.
-             SettingsGUI.AutoResize(800,1280);
+             GuiX.AutoResize(800,1280);
              StartCoroutine(DrawMenu());
          }
      }

@@ -46,7 +46,7 @@ public class PauseGUI : UnityEngine.MonoBehaviour
         {
             // All rects below are in an 800x1280 reference space; the call scales them to the real
             // screen, so Swidth and Sheight must match it.
-            SettingsGUI.AutoResize(800, 1280);
+            GuiX.AutoResize(800, 1280);
             x.MainGUI();
         }
     }

@@ -227,8 +227,8 @@ public class RoadScript : MonoBehaviour
 
 			/*********pause*********/
             if (Input.GetKeyDown("escape")){
-               GameScreen.pausegame = !GameScreen.pausegame;
-               if (GameScreen.pausegame)Time.timeScale = 0;
+               GuiX.pausegame = !GuiX.pausegame;
+               if (GuiX.pausegame)Time.timeScale = 0;
                else Time.timeScale = 1;
             }
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class GameScreen : MonoBehaviour
+public class GuiX : MonoBehaviour
 {
     public static bool Loaded;
     public static bool pausegame;
