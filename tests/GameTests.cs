@@ -46,7 +46,7 @@ public class GameTests : Run
         Do("key escape");
         Assert.True(Drawn("\"PAUSED\""));
         Do("tap 550 850");
-        Assert.Equal(1, Count("level 0") - 1);
+        Assert.Equal(2, Count("level 0"));
         Assert.Equal(1, Count(advert));
     }
 
