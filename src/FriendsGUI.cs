@@ -33,9 +33,7 @@ public class FriendsGUI : MonoBehaviour
 			GUI.EndGroup();
 		}
 		
-		// This check runs even when the page is hidden, so Escape on any screen also sets
-		// MainBoolean.
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(MainGUI.FriendBoolean==true && Input.GetKeyDown(KeyCode.Escape))
 		{
 			MainGUI.FriendBoolean=false;
 			MainGUI.MainBoolean=true;

@@ -73,8 +73,14 @@ public class GameMenu : MonoBehaviour
 	}
 	
 	// Update is called once per frame
+	// Escape is read once a frame here, not in OnGUI's several passes, so a page that reopens this
+	// menu on Escape in OnGUI is not closed again by the same key press.
 	public virtual void Update () {
-	
+		if(MainGUI.GMBoolean && Input.GetKeyDown(KeyCode.Escape))
+		{
+			MainGUI.GMBoolean=false;
+			MainGUI.MainBoolean=true;
+		}
 	}
 	
 	
@@ -209,12 +215,6 @@ public class GameMenu : MonoBehaviour
 			}
 		}
 		GUI.EndGroup();
-		
-		if(Input.GetKeyDown(KeyCode.Escape))
-		{
-			MainGUI.GMBoolean=false;
-			MainGUI.MainBoolean=true;
-		}
 		}
 	}
 	

@@ -32,8 +32,7 @@ public class MeGUI : MonoBehaviour
 				}
 			GUI.EndGroup();
 		}
-		// Runs even while hidden, so Escape from any screen sets MainBoolean.
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(MainGUI.MeBoolean==true && Input.GetKeyDown(KeyCode.Escape))
 		{
 			MainGUI.MeBoolean=false;
 			MainGUI.MainBoolean=true;

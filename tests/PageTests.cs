@@ -90,9 +90,10 @@ public class PageTests : Run
         Do("tap 45 100");
         Assert.False(MainGUI.BoardBoolean);
         Assert.True(MainGUI.GMBoolean);
-        MainGUI.BoardBoolean = true;
+        (MainGUI.GMBoolean, MainGUI.BoardBoolean) = (false, true);
         Do("key escape");
         Assert.False(MainGUI.BoardBoolean);
+        Assert.True(MainGUI.GMBoolean && !MainGUI.MainBoolean);
     }
 
     [Fact]
