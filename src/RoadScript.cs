@@ -189,6 +189,18 @@ public class RoadScript : MonoBehaviour
 			enemy_instantiate = new GameObject[sizeofenemy_instantiate];
 		}
 
+	// The pause key is read here, since FixedUpdate stops while the time scale is 0; after game
+	// over, which also stops it, the key still does nothing.
+	public virtual void  Update ()
+		{
+			/*********pause*********/
+            if (Input.GetKeyDown("escape") && !collision.gameover){
+               GuiX.pausegame = !GuiX.pausegame;
+               if (GuiX.pausegame)Time.timeScale = 0;
+               else Time.timeScale = 1;
+            }
+		}
+
 	public virtual void  FixedUpdate ()
 		{
 			/***************gameover *************************/
@@ -224,12 +236,5 @@ public class RoadScript : MonoBehaviour
 			if (!dead)
 				Move_track ();
 	/*************create and move track end ****************/
-
-			/*********pause*********/
-            if (Input.GetKeyDown("escape")){
-               GuiX.pausegame = !GuiX.pausegame;
-               if (GuiX.pausegame)Time.timeScale = 0;
-               else Time.timeScale = 1;
-            }
 		}
 }

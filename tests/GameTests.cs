@@ -45,7 +45,9 @@ public class GameTests : Run
         Assert.False(Drawn(score));
         Do("key escape");
         Assert.True(Drawn("\"PAUSED\""));
-        Do("tap 550 850");
+        Do("key escape");
+        Assert.False(Drawn("\"PAUSED\""));
+        Do("key escape", "tap 550 850");
         Assert.Equal(2, Count("level 0"));
         Assert.Equal(1, Count(advert));
     }
