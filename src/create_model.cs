@@ -82,7 +82,6 @@ public class create_model : MonoBehaviour
                 tunnelduration1 = 0;
                 tunnelduration2 = 0;
                 lastscene = currentscene;
-                changescene = false;
             }
         }
 
@@ -160,11 +159,14 @@ public class create_model : MonoBehaviour
             if (tunnelduration2 > tunnelduration1) track1 = true;
         }
 
-        
-            // A raised trackdown counts only in its own frame; it is cleared at the end of each
-            // Update.
-            trackdown = false;
+    }
 
+    // The shared flags are cleared only after every instance's Update has seen them, so a raise
+    // counts in its own frame for each building.
+    public void LateUpdate()
+    {
+        changescene = false;
+        trackdown = false;
     }
 
 

@@ -72,6 +72,7 @@ namespace UnityEngine
             foreach (var c in coroutines.ToArray()) if (c.frame != frame) Step(c);
             coroutines.RemoveAll(c => c.done);
             foreach (var o in scene.ToArray()) if (o.activeInHierarchy) o.GetComponent<Animator>()?.Step();
+            SendAll("LateUpdate");
             drawn.Clear();
             foreach (var s in Scripts(s => s.started)) { GUI.Reset(); Send(s, "OnGUI"); }
             Input.keys.Clear();

@@ -115,7 +115,11 @@ public class GameTests : Run
         var building = Obj("building 1").transform;
         Assert.Equal(999, building.position.x);
         Until(() => building.position.x == 0, 4000);
+        Assert.Equal(999, Obj("building 2").transform.position.x);
         Until(() => building.position.x == 999, 600);
+        var tunnel = Count("track1");
+        Frames(60);
+        Assert.Equal(tunnel, Count("track1"));
     }
 
     [Fact]
