@@ -176,6 +176,10 @@ public class movements_LR : MonoBehaviour {
 		
 	public virtual void Update()
 	{
+		// normal_jump lasts one frame at most: raised at the end of one Update, it is seen by
+		// jump_player in the next frame before this clears it.
+		if(normal_jump)
+			normal_jump = false;
 		moveDirection.x = 0;
 		moveDirection.z = 0;
 		
@@ -235,9 +239,6 @@ public class movements_LR : MonoBehaviour {
 			
 			jump_enable = false;
 		}
-		// normal_jump lasts one frame at most; jump_player must see it in between.
-		if(normal_jump)
-			normal_jump = false;
 	}
 	
 	public virtual void PositionSwitch()

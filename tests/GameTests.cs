@@ -137,6 +137,7 @@ public class GameTests : Run
         Assert.Equal(13, Player1.position.x, 1);
         Do("swipe up");
         Assert.Equal("Base Layer.Jump", State);
+        Assert.True(Obj("player").GetComponent<jump_player>().lerpPos < 1);
         Frames(30);
         Assert.Equal("Base Layer.Run01", State);
     }
