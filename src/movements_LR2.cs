@@ -114,8 +114,9 @@ public class movements_LR2 : MonoBehaviour {
 	//To lerp Jumps 
 	public virtual void Jump_Set()
 	{
-		// When the peak is reached, sends the target back down to the ground height.
-		if(transform.position.y >= jump_normal + jump_grounded_pos)
+		// When the peak is reached, sends the target back down to the ground height. The easing
+		// never lands exactly on the peak, so it counts from a tenth below it.
+		if(transform.position.y >= jump_normal + jump_grounded_pos - 0.1f)
 		{
 			endMarker.y = jump_grounded_pos + jump_initial;
 			normal_jump = false;
@@ -131,6 +132,8 @@ public class movements_LR2 : MonoBehaviour {
 		}
 		
 		Smooth_Movements();
+		if(normal_jump)
+			Jump_Set();
 		
 		if(swipeenable)
 		{
@@ -156,9 +159,7 @@ public class movements_LR2 : MonoBehaviour {
 		
 		if(move_right)
 		{
-			// Checks the current position and not the target, so quick repeated swipes may push
-			// the target past -13 before the clamp.
-			if(transform.position.x >= -lane_shift)	
+			if(endMarker.x > -lane_shift)	
 				endMarker.x = endMarker.x - lane_shift;
 			
 			move_right = false;		

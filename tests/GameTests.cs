@@ -370,6 +370,10 @@ public class GameTests : Run
         Play();
         Do("swipe right", "frames 20");
         Assert.Equal(-13, Obj("runner 2").transform.position.x, 1);
+        Do("swipe right", "swipe left", "frames 20");
+        Assert.Equal(0, Obj("runner 2").transform.position.x, 1);
+        Do("swipe up", "frames 60");
+        Assert.Equal(2, Obj("runner 2").transform.position.y, 1);
     }
 
     [Fact]
