@@ -26,7 +26,8 @@ public class collision : MonoBehaviour {
 		//function to get the collider object
 	void OnTriggerEnter(Collider theCollision) 
 	{
-		if (theCollision.gameObject.tag == "bus" || theCollision.gameObject.tag == "enemy")
+		// A run ends once: a second obstacle after death saves nothing again.
+		if ((theCollision.gameObject.tag == "bus" || theCollision.gameObject.tag == "enemy") && !RoadScript.dead)
 		{
 			RoadScript.dead = true;
 			GameObject.Find("Tpose").GetComponent<animation_player>().anim.SetBool("Dead",true);
@@ -53,7 +54,7 @@ public class collision : MonoBehaviour {
 			
 		}//end of collision with BUS
 		
-		if (theCollision.gameObject.tag == "road blocker")
+		if (theCollision.gameObject.tag == "road blocker" && !RoadScript.dead)
 		{
 			RoadScript.dead = true;
 			GameObject.Find("Tpose").GetComponent<animation_player>().anim.SetBool("Dead",true);

@@ -206,6 +206,10 @@ public class GameTests : Run
         Assert.Equal(1, Count("sound: death sound play"));
         Assert.InRange(PlayerPrefs.GetInt("highscore"), 1000, Obj("Main_flow").GetComponent<GuiX>().Score);
         Assert.Equal(11, PlayerPrefs.GetInt("coins"));
+        Player.scene.First(o => o.tag == "bus" && o.activeInHierarchy && o.GetComponent<Collider>() != null).transform.position = Player1.position;
+        Frames(1);
+        Assert.Equal(11, PlayerPrefs.GetInt("coins"));
+        Assert.Equal(1, Count("sound: death sound play"));
     }
 
     [Fact]
