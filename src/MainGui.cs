@@ -265,11 +265,7 @@ public class MainGUI : MonoBehaviour
 				}
 				// The sprite freezes on its current frame once Play has been pressed.
 				if(play_touch){
-                    object frame = texturesall[index];
-                    // LoadAll returns plain objects, so a non-Texture entry goes through Boo's
-                    // coercion before the cast.
-                    if(!(frame is Texture)) frame = Boo.Lang.Runtime.RuntimeServices.Coerce(frame, typeof(Texture));
-                    player_img = (Texture) frame;
+                    player_img = (Texture) texturesall[index];
 
 				}
 				GUI.DrawTexture(new Rect(player_width+Swidth / 2  - player_img.width/2 ,player_height + Sheight / 2  - player_img.height/2 , player_img.width, player_img.height), player_img);
