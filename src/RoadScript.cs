@@ -30,7 +30,6 @@ public class RoadScript : MonoBehaviour
 	private int enemytime = 1;
 	private Transform old_pos;
 	private int[] waypoint = new int[1000];
-	UnityScript.Lang.Array convertedwaypoint;
 	private int waypoint_currentindex;
 	private int waypoint_nextindex = 0;
 	int scenecount;
@@ -41,13 +40,8 @@ public class RoadScript : MonoBehaviour
 	[System.NonSerialized]
 	public static bool dead=false;
 	float time_dead;
-	public RoadScript ()
-		{
-			convertedwaypoint = new UnityScript.Lang.Array ((IEnumerable)waypoint);
-		}
 	public virtual void  SceneViewChange ()
 		{
-			bool aa = create_model.changescene; 
 			// This counts recycles. The first scene switch comes on the 8th call and then every
 			// 7th, because the count resets to 0 and is incremented again in the same call.
 			if (scenecount > scenemaxcount) {
@@ -60,18 +54,16 @@ public class RoadScript : MonoBehaviour
 	public virtual void  Instantiate_enemy ()
 		{
 			enemy_instantiate [0] = (GameObject)Instantiate (EnemyPrefab, new Vector3 (0, 0, -(position_z * 3) - 150 + (road_instantiate [current_track].transform.position.z - 150)), Quaternion.identity);
-			(enemy_instantiate [0] as GameObject).transform.Rotate (0, 180, 0);
+			enemy_instantiate [0].transform.Rotate (0, 180, 0);
 		}
 	public virtual int  current_track_position ()
 		{
 			// Returns 1 once the current piece has moved forward to the starting z. That is what
 			// triggers recycling the other piece.
-			int flag=road_instantiate [current_track].transform.position.z < position_z_starting ? 0 : 1;
-			return flag;
+			return road_instantiate [current_track].transform.position.z < position_z_starting ? 0 : 1;
 		}
 	public virtual void  Instantiate_track ()
 		{
-			int temp = 0;
 			if (current_track_position() != 0) {
 				enemy_instantiate_enable++;
 				// Wrap here, before the index is used, because new_track is incremented past the
@@ -130,7 +122,7 @@ public class RoadScript : MonoBehaviour
 							
 					
                                 
-				convertedwaypoint [waypoint_nextindex] = new int();
+				waypoint [waypoint_nextindex] = 0;
 				waypoint_nextindex++;
                                 // With two pieces the counters alternate 0/1. After Start, road 1
                                 // is current, so road 0 is recycled first.
@@ -166,13 +158,13 @@ public class RoadScript : MonoBehaviour
 	public virtual void  Start ()
 		{
 			road_instantiate [0] = (GameObject)Instantiate (RoadPrefab, new Vector3 (0, 0, position_z_starting), Quaternion.identity);
-			convertedwaypoint [waypoint_nextindex] = new int();
+			waypoint [waypoint_nextindex] = 0;
 			time_dead = 0;
 			// It is static, so without this reset it would keep true from the previous run across
 			// a scene reload.
 			dead = false;
 			road_instantiate [1] = (GameObject)Instantiate (RoadPrefab, new Vector3 (0, 0, position_z), Quaternion.identity);
-			convertedwaypoint [waypoint_nextindex] = new int(); 
+			waypoint [waypoint_nextindex] = 0;
 	
 			enemy_instantiate_enable = 0;
 			new_track = 0;
@@ -205,7 +197,7 @@ public class RoadScript : MonoBehaviour
 		{
 			/***************gameover *************************/
 			if (dead) {
-				if ((Time.time >= time_dead + 2) || (Time.time == time_dead + 2)) { 
+				if (Time.time >= time_dead + 2) { 
 					collision.gameover = true;
 					Time.timeScale =0;
 				}
@@ -213,7 +205,7 @@ public class RoadScript : MonoBehaviour
 			
 			// Time.time is scaled, so this 50-second level timer does not advance while timeScale
 			// is 0.
-			if (Time.time >= time_temp + levelup_time || Time.time == time_temp + levelup_time) {
+			if (Time.time >= time_temp + levelup_time) {
 
 				if (speed) {
 					levelup ++;
