@@ -39,7 +39,6 @@ public class PauseGUI : UnityEngine.MonoBehaviour
     }
     public virtual void OnGUI()
     {
-        PauseGUI x = this;
         // OnGUI runs every frame, so the overlay is drawn only while one of these static flags is
         // set; it stays up until the flags are cleared or a new level loads.
         if (GuiX.pausegame || collision.gameover)
@@ -47,7 +46,7 @@ public class PauseGUI : UnityEngine.MonoBehaviour
             // All rects below are in an 800x1280 reference space; the call scales them to the real
             // screen, so Swidth and Sheight must match it.
             GuiX.AutoResize(800, 1280);
-            x.MainGUI();
+            MainGUI();
         }
     }
     private void MainGUI()

@@ -91,13 +91,13 @@ public class Road_traffic : MonoBehaviour
 	public virtual void Static_Trafic_pattern_enable()
 	{
 		// Puts the group on the road and parents it here, so it moves with this object.
-		static_trafic_current.transform.position = new Vector3(0f, 0f, (float)-375);
+		static_trafic_current.transform.position = new Vector3(0f, 0f, -375f);
 		static_trafic_current.transform.parent = transform;
 	}
 
 	public virtual void Static_Trafic_pattern_disable()
 	{
-		static_trafic_current.transform.position = new Vector3((float)999, 0f, (float)-375);
+		static_trafic_current.transform.position = new Vector3(999f, 0f, -375f);
 		if (static_trafic_current.transform.parent != null)
 		{
 			static_trafic_current.transform.parent = null;
@@ -106,13 +106,13 @@ public class Road_traffic : MonoBehaviour
 
 	public virtual void Trafic_pattern_enable()
 	{
-		non_static_trafic_current.transform.position = new Vector3(0f, 0f, (float)-375);
+		non_static_trafic_current.transform.position = new Vector3(0f, 0f, -375f);
 		non_static_trafic_current.transform.parent = transform;
 	}
 
 	public virtual void Trafic_pattern_disable()
 	{
-		non_static_trafic_current.transform.position = new Vector3((float)999, 0f, (float)-375);
+		non_static_trafic_current.transform.position = new Vector3(999f, 0f, -375f);
 		if (non_static_trafic_current.transform.parent != null)
 		{
 			non_static_trafic_current.transform.parent = null;
@@ -121,16 +121,16 @@ public class Road_traffic : MonoBehaviour
 
 	public virtual void Trafic_pattern_Initialize()
 	{
-		static_trafic_2.transform.position = new Vector3((float)999, 0f, (float)-375);
-		static_trafic_3.transform.position = new Vector3((float)999, 0f, (float)-375);
-		static_trafic_4.transform.position = new Vector3((float)999, 0f, (float)-375);
-		static_trafic_5.transform.position = new Vector3((float)999, 0f, (float)-375);
-		static_trafic_6.transform.position = new Vector3((float)999, 0f, (float)-375);
-		non_static_trafic_7.transform.position = new Vector3((float)999, 0f, (float)-375);
-		non_static_trafic_8.transform.position = new Vector3((float)999, 0f, (float)-375);
-		non_static_trafic_9.transform.position = new Vector3((float)999, 0f, (float)-375);
-		non_static_trafic_10.transform.position = new Vector3((float)999, 0f, (float)-375);
-		non_static_trafic_11.transform.position = new Vector3((float)999, 0f, (float)-375);
+		static_trafic_2.transform.position = new Vector3(999f, 0f, -375f);
+		static_trafic_3.transform.position = new Vector3(999f, 0f, -375f);
+		static_trafic_4.transform.position = new Vector3(999f, 0f, -375f);
+		static_trafic_5.transform.position = new Vector3(999f, 0f, -375f);
+		static_trafic_6.transform.position = new Vector3(999f, 0f, -375f);
+		non_static_trafic_7.transform.position = new Vector3(999f, 0f, -375f);
+		non_static_trafic_8.transform.position = new Vector3(999f, 0f, -375f);
+		non_static_trafic_9.transform.position = new Vector3(999f, 0f, -375f);
+		non_static_trafic_10.transform.position = new Vector3(999f, 0f, -375f);
+		non_static_trafic_11.transform.position = new Vector3(999f, 0f, -375f);
 	}
 
 	public virtual void trafic_enable()

@@ -8,7 +8,7 @@ public class TrafficCleanup : MonoBehaviour
 	public virtual void Update()
 	{
 		// Needs a parent. Removes this object once the parent reaches z 370.
-		if (transform.parent.transform.position.z >= (float)370)
+		if (transform.parent.transform.position.z >= 370)
 		{
 			Destroy(gameObject);
 		}

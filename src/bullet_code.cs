@@ -16,10 +16,8 @@ public class bullet_code : MonoBehaviour
     {
         float z = transform.position.z + speed;
         Vector3 vector = transform.position;
-        float assignedZ;
-        vector.z = assignedZ = z;
-        Vector3 assignedPosition;
-        transform.position = assignedPosition = vector;
+        vector.z = z;
+        transform.position = vector;
         // Destroys the bullet once z drops below -150; a non-negative speed never reaches that.
         if (!(transform.position.z >= -150))
             UnityEngine.Object.Destroy(gameObject);

@@ -180,9 +180,8 @@ public class create_model : MonoBehaviour
 
             case 0 :
                 {
-                    int i = 999;
                     Vector3 newPosition = this.transform.position;
-                    newPosition.x = i;
+                    newPosition.x = 999;
                     this.transform.position = newPosition;
                    
                     break;
@@ -190,9 +189,8 @@ public class create_model : MonoBehaviour
 
             case 1:
                 {
-                    int i = 999;
                     Vector3 newPosition = this.transform.position;
-                    newPosition.x = i;
+                    newPosition.x = 999;
                     this.transform.position = newPosition;
                     
                     break;
@@ -200,9 +198,8 @@ public class create_model : MonoBehaviour
 
             case 2:
                 {
-                    int i = 999;
                     Vector3 newPosition = this.transform.position;
-                    newPosition.x = i;
+                    newPosition.x = 999;
                     this.transform.position = newPosition;
                    
                     break;
@@ -226,9 +223,8 @@ public class create_model : MonoBehaviour
                 {
                     if (scene_0)
                     {
-                        int i = 0;
                         Vector3 newPosition = this.transform.position;
-                        newPosition.x = i;
+                        newPosition.x = 0;
                         this.transform.position = newPosition;
                     }
                     break;
@@ -238,9 +234,8 @@ public class create_model : MonoBehaviour
                 {
                     if (scene_1)
                     {
-                        int i = 0;
                         Vector3 newPosition = this.transform.position;
-                        newPosition.x = i;
+                        newPosition.x = 0;
                         this.transform.position = newPosition;
                     }
 
@@ -251,9 +246,8 @@ public class create_model : MonoBehaviour
                 {
                     if (scene_2)
                     {
-                        int i = 0;
                         Vector3 newPosition = this.transform.position;
-                        newPosition.x = i;
+                        newPosition.x = 0;
                         this.transform.position = newPosition;
                     }
                     break;
@@ -270,9 +264,8 @@ public class create_model : MonoBehaviour
 
         if (scene_2)
         {
-            int i = 0;
             Vector3 newPosition = this.transform.position;
-            newPosition.x = i;
+            newPosition.x = 0;
             this.transform.position = newPosition;
 
             print("BeforeEnterScenes");
@@ -292,18 +285,16 @@ public class create_model : MonoBehaviour
     {
         if (scene_0)
         {
-            int i = 0;
             Vector3 newPosition = this.transform.position;
-            newPosition.x = i;
+            newPosition.x = 0;
             this.transform.position = newPosition;
         }
 
 
         if (scene_1)
         {
-            int i = 999;
             Vector3 newPosition = this.transform.position;
-            newPosition.x = i;
+            newPosition.x = 999;
             this.transform.position = newPosition;
            
         }
@@ -311,9 +302,8 @@ public class create_model : MonoBehaviour
 
         if (scene_2)
         {
-            int i = 999;
             Vector3 newPosition = this.transform.position;
-            newPosition.x = i;
+            newPosition.x = 999;
             this.transform.position = newPosition;
            
         }

@@ -26,7 +26,7 @@ public class gun_shot : MonoBehaviour
         if (gun_shot_enable != 1)
             return;
         UnityEngine.Object.Instantiate(smoke_prefab, transform.position, Quaternion.identity);
-        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(bullet_prefab, transform.position, Quaternion.identity);
+        UnityEngine.Object.Instantiate(bullet_prefab, transform.position, Quaternion.identity);
         audioclip.Play();
     }
 

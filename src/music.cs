@@ -16,13 +16,12 @@ public class music : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool hey = true;
         if (PlayerPrefs.GetInt("music", 1) == 1)
         {
             if (!audioclip.isPlaying)
                 audioclip.Play();
         }
-        else if (audioclip.isPlaying == hey)
+        else if (audioclip.isPlaying)
             audioclip.Stop();
     }
 
