@@ -57,9 +57,9 @@ public class movements_LR : MonoBehaviour {
 	 public float minSwipeDist;
 	 public float maxSwipeTime;
 	 
-	//variables to used to stop swipe update when character is dead
-	 public static float value2;
-	 public static bool value3;
+	//the last tilt reading, and whether the current touch can still make a swipe
+	 public static float tilt_value;
+	 public static bool touch_begun;
 	
 	//Transform update per cycle of lane switch
 	private float transform_position_per_cycle = 0.3f;
@@ -305,7 +305,7 @@ public class movements_LR : MonoBehaviour {
 			
 				touchphasebegun = true;
 
-			value3 = touchphasebegun;
+			touch_begun = touchphasebegun;
 
 				startTime = Time.time;
 			
@@ -315,24 +315,24 @@ public class movements_LR : MonoBehaviour {
 			
 			case TouchPhase.Moved:
 				
-			float xxx= (touch.position - startPos).magnitude;
-			value3 = touchphasebegun;
+			float swipeDist= (touch.position - startPos).magnitude;
+			touch_begun = touchphasebegun;
 			
 			//Must have condition of no end of touch for jump (Multi-Swipe)
 			if(touchphasebegun)
 			{
-				if(xxx > minSwipeDist)
+				if(swipeDist > minSwipeDist)
 				{
 					
 					//Getting direction of the swipe
 						float swipeDirection_H = Mathf.Sign(touch.position.x - startPos.x);
 						float swipeDirection_V = Mathf.Sign(touch.position.y - startPos.y);
 						
-						float permute1 = touch.position.x - startPos.x;
-						float permute2 = touch.position.y - startPos.y;
+						float swipeOffset_H = touch.position.x - startPos.x;
+						float swipeOffset_V = touch.position.y - startPos.y;
 					
 						// The larger axis wins; a tie counts as horizontal.
-						if(Mathf.Abs(permute1) < Mathf.Abs(permute2))
+						if(Mathf.Abs(swipeOffset_H) < Mathf.Abs(swipeOffset_V))
 						{
 							if(swipeDirection_V >=0)
 								move_up = true;
@@ -340,7 +340,7 @@ public class movements_LR : MonoBehaviour {
 								move_down = true;
 						}
 				
-						if(Mathf.Abs(permute1) >= Mathf.Abs(permute2))
+						if(Mathf.Abs(swipeOffset_H) >= Mathf.Abs(swipeOffset_V))
 						{
 							if (swipeDirection_H >= 0)
 							{

@@ -61,9 +61,9 @@ public class movements_LR2 : MonoBehaviour {
 	 public float minSwipeDist;
 	 public float maxSwipeTime;
 	 
-	//variables to used to stop swipe update when character is dead
-	 public static float value2;
-	 public static bool value3;
+	//the last tilt reading, and whether the current touch can still make a swipe
+	 public static float tilt_value;
+	 public static bool touch_begun;
 	
 	public movements_LR2()
 	{
@@ -169,8 +169,8 @@ public class movements_LR2 : MonoBehaviour {
 		{
 			if(transform.position.y < lane_shift)
 			{
-				// Jumps set the target height straight to 10.
-				endMarker.y = 10;
+				// Jumps set the target height straight to jump_normal.
+				endMarker.y = jump_normal;
 				normal_jump = true;
 				
 			}
@@ -202,7 +202,7 @@ public class movements_LR2 : MonoBehaviour {
 			
 				touchphasebegun = true;
 
-			value3 = touchphasebegun;
+			touch_begun = touchphasebegun;
 
 				startTime = Time.time;
 			
@@ -214,25 +214,25 @@ public class movements_LR2 : MonoBehaviour {
 			case TouchPhase.Moved:
 				
 			float swipeTime = Time.time - startTime;
-			float xxx= (touch.position - startPos).magnitude;
-			value3 = touchphasebegun;
+			float swipeDist= (touch.position - startPos).magnitude;
+			touch_begun = touchphasebegun;
 			
 			//Must have condition of no end of touch for jump (Multi-Swipe)
 			if(touchphasebegun)
 			{
 				// Needs 0.05 s of movement past minSwipeDist so short jitters are not taken as
 				// swipes.
-				if((swipeTime > 0.05f && xxx > minSwipeDist ))
+				if((swipeTime > 0.05f && swipeDist > minSwipeDist ))
 				{
 					
 					//Getting direction of the swipe
 						float swipeDirection_H = Mathf.Sign(touch.position.x - startPos.x);
 						float swipeDirection_V = Mathf.Sign(touch.position.y - startPos.y);
 						
-						float permute1 = touch.position.x - startPos.x;
-						float permute2 = touch.position.y - startPos.y;
+						float swipeOffset_H = touch.position.x - startPos.x;
+						float swipeOffset_V = touch.position.y - startPos.y;
 					
-						if(Mathf.Abs(permute1) < Mathf.Abs(permute2))
+						if(Mathf.Abs(swipeOffset_H) < Mathf.Abs(swipeOffset_V))
 						{
 							// An exact zero offset on an axis gives no move here, unlike
 							// movements_LR.
@@ -242,7 +242,7 @@ public class movements_LR2 : MonoBehaviour {
 								move_down = true;
 						}
 				
-						if(Mathf.Abs(permute1) >= Mathf.Abs(permute2))
+						if(Mathf.Abs(swipeOffset_H) >= Mathf.Abs(swipeOffset_V))
 						{
 							if (swipeDirection_H > 0)
 								move_right = true;	

@@ -47,7 +47,7 @@ public class sprite : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool position;
+		bool visible;
 
 		if(texture_change == 1)
 		{
@@ -62,13 +62,13 @@ public class sprite : MonoBehaviour
 		
 		if (checkForVisiblity)
 		{
-			position = thisRendere.isVisible;
+			visible = thisRendere.isVisible;
 		}
 		else
 		{
-			position = true;
+			visible = true;
 		}
-		if (position)
+		if (visible)
 		{
 			framescount = (int)(Time.time * framesPerSecond);
 			// Steps only when the whole-frame count changes. At 10 fps, that is once every 0.1

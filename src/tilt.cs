@@ -78,21 +78,21 @@ public class tilt : MonoBehaviour
             
 
             //**********************************************************************tilt limited
-            movements_LR.value2 = rotate_x;
+            movements_LR.tilt_value = rotate_x;
             // 24 degrees of yaw per 0.2 of x, centred on 180: x = 0.1 gives 192.
-            float j = 180 + rotate_x / 0.2f * 24;
+            float yaw = 180 + rotate_x / 0.2f * 24;
            
 
 
             // Applied only while the angle stays strictly between 156 and 204 (|x| < 0.2). Past
             // that, or at x = 0, the last angle is kept.
-            if (!(rotate_x <= 0) && !(j >= 204))
+            if (!(rotate_x <= 0) && !(yaw >= 204))
             {
                 this.transform.eulerAngles =
                     new Vector3(0, 180 + rotate_x / 0.2f * 24, 0);
             }
 
-            if (!(rotate_x >= 0) && !(j <= 156))
+            if (!(rotate_x >= 0) && !(yaw <= 156))
             {
                 this.transform.eulerAngles =
                     new Vector3(0, 180 + rotate_x / 0.2f * 24, 0);
