@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// In-run HUD with a slide-down menu panel; ler is true while the panel is open.
+/// In-run HUD with a slide-down menu panel; panelOpen is true while the panel is open.
 /// </summary>
 [System.Serializable]
 public class GameMenu : MonoBehaviour
@@ -13,7 +13,7 @@ public class GameMenu : MonoBehaviour
 	
 	public int Swidth=0, Sheight=0;
 	[System.NonSerialized]
-	public static bool ler=false;
+	public static bool panelOpen=false;
 	public int Coins=0,Score=0;
 	
 	Rect missionRect,challengeRect,boardRect,settingRect,buttonRect01;
@@ -44,22 +44,20 @@ public class GameMenu : MonoBehaviour
 		Swidth=800;
 		Sheight=1280;
 		
-		float a=0,x=0,y=0,z=0;
-		// Total button width; not used by the placement below.
-		a=Bmissions.width+Bchallange.width+Bboard.width+Bsetting[0].width;
+		float challengeX=0,boardX=0,settingX=0;
 		float ai=1;
 		
 		
-		x=Bmissions.width*ai+20;
+		challengeX=Bmissions.width*ai+20;
 		// Board button sits 70 units left of the settings button plus its own width, anchored to
 		// the right edge.
-		y=(Swidth-Bsetting[0].width-70-Bboard.width)+0;
-		z=(Swidth-Bsetting[0].width-55);
+		boardX=(Swidth-Bsetting[0].width-70-Bboard.width)+0;
+		settingX=(Swidth-Bsetting[0].width-55);
 		
 		missionRect=new Rect(5,5,Bmissions.width*ai,Bmissions.height*ai);
-		challengeRect=new Rect(x,5,Bchallange.width*ai,Bchallange.height*ai);
-		boardRect=new Rect(y,5,Bboard.width*ai,Bboard.height*ai);
-		settingRect=new Rect(z,5,Bsetting[0].width*ai,Bsetting[0].height*ai);
+		challengeRect=new Rect(challengeX,5,Bchallange.width*ai,Bchallange.height*ai);
+		boardRect=new Rect(boardX,5,Bboard.width*ai,Bboard.height*ai);
+		settingRect=new Rect(settingX,5,Bsetting[0].width*ai,Bsetting[0].height*ai);
 		
 		
 		
@@ -68,7 +66,7 @@ public class GameMenu : MonoBehaviour
 		// Hidden position: a 780 tall panel (1280-500) starting at -780 is fully above the screen.
 		yPos=-Sheight+500;
 		yPosB=FbPix.height;
-		ler=false;
+		panelOpen=false;
 
 	}
 	
@@ -92,7 +90,7 @@ public class GameMenu : MonoBehaviour
 			GuiX.AutoResize(800,1280);
 			// Lerp with deltaTime*5 eases toward the target about 5x per second and never lands
 			// exactly on it.
-			if(ler==true)
+			if(panelOpen==true)
 			{
 				yPos=Mathf.Lerp(yPos, FbPix.height, Time.deltaTime*5);
 				yPosB=Mathf.Lerp(yPosB, Sheight-500+FbPix.height, Time.deltaTime*5);
@@ -192,13 +190,13 @@ public class GameMenu : MonoBehaviour
 		if(GUI.Button(new Rect(Swidth/2-bClose.width/2,10,bClose.width,bClose.height),"",skin.customStyles[0]))
 		{
 			// Values set here are jump starts; the Lerp above then moves them toward the targets
-			// for the new ler state.
-			if(ler==false)
+			// for the new panelOpen state.
+			if(panelOpen==false)
 			{
 				UD=(Texture)Resources.Load("Up");
 				yPos=-Sheight+500;
 				yPosB=FbPix.height;
-				ler=true;
+				panelOpen=true;
 				// Setting RayBoolean false while the menu is open; true is set again when it
 				// closes.
 				moves.RayBoolean=false;
@@ -209,7 +207,7 @@ public class GameMenu : MonoBehaviour
 				UD=(Texture)Resources.Load("Down");
 				yPos=0;
 				yPosB=Sheight-500;
-				ler=false;
+				panelOpen=false;
 				moves.RayBoolean=true;
 				Debug.Log("true");
 			}

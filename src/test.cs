@@ -11,9 +11,9 @@ public class test : MonoBehaviour
         print("renderer " + renderer.isVisible);
 
         // Moves one unit along z every frame, so speed follows frame rate.
-        float i = transform.position.z + 1;
+        float z = transform.position.z + 1;
         Vector3 newPosition = this.transform.position;
-        newPosition.z = i;
+        newPosition.z = z;
         this.transform.position = newPosition;
     }
 

@@ -7,9 +7,9 @@ public class traffic_main : MonoBehaviour
 	public virtual void Update()
 	{
 		// Runs every frame, so any child re-enabled elsewhere is hidden again.
-		foreach (Transform i in transform)
+		foreach (Transform child in transform)
 		{
-			i.active = false;
+			child.active = false;
 		}
 	}
 }

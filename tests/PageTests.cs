@@ -20,11 +20,11 @@ public class PageTests : Run
     public void GameMenuPanelSlidesOpenAndShut()
     {
         Open();
-        Assert.True(GameMenu.ler);
+        Assert.True(GameMenu.panelOpen);
         Assert.False(moves.RayBoolean);
         Assert.InRange(At("Missions").y, 170, 190);
         Do("tap 400 970", "frames 60");
-        Assert.False(GameMenu.ler);
+        Assert.False(GameMenu.panelOpen);
         Assert.True(moves.RayBoolean);
         Assert.True(At("Missions").height == 0);
         Assert.Equal((1, 1), (Count("false"), Count("true")));
