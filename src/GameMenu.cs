@@ -87,7 +87,7 @@ public class GameMenu : MonoBehaviour
 		
 		if(MainGUI.GMBoolean)
 		{	
-			GuiX.AutoResize(800,1280);
+			GuiX.AutoResize(Swidth,Sheight);
 			// Lerp with deltaTime*5 eases toward the target about 5x per second and never lands
 			// exactly on it.
 			if(panelOpen==true)
@@ -123,7 +123,7 @@ public class GameMenu : MonoBehaviour
 				GUI.EndGroup();
 				
 				// Panel height is Sheight-500 = 780; yPos slides it between -780 and FbPix.height.
-				GUI.BeginGroup(new Rect(0,yPos,800,Sheight-500));
+				GUI.BeginGroup(new Rect(0,yPos,Swidth,Sheight-500));
 					GUI.Box(new Rect(20,20,Swidth-40,Sheight-500),"Daily Challenges");
 					
 					if(GUI.Button(new Rect(5,10,bClose.width,bClose.height), "",skin.customStyles[0]))

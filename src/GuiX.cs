@@ -83,7 +83,7 @@ public class GuiX : MonoBehaviour
                 animation_player.fire = true;
 
             // From here on, coordinates are in 800x1280 reference units.
-            AutoResize(800, 1280);
+            AutoResize(Swidth, Sheight);
             GUI.DrawTexture(new Rect(0, 0, bgscore.width, bgscore.height), bgscore);
 
             GUI.BeginGroup(new Rect(0, 0, bgscore.width, bgscore.height));
